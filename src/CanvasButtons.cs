@@ -332,8 +332,8 @@ public class CanvasButtons : MonoBehaviour
 	public void PlayCar()
 	{
 		audio.PlayOneShot(Resources.Load<AudioClip>("soundeffects/menu button click"));
-		// Page 0 is the free car and always loads. Pages 1 to 3 load only after the matching Car
-		// flag has been bought. Page 4 starts no load here.
+		// Page 0 is the free car and always loads. Pages 1 to 4 load only after the matching Car
+		// flag has been bought.
 		switch (scrollViewCars.GetComponent<ScrollSnap>().CurrentPage())
 		{
 		case 0:
@@ -397,6 +397,20 @@ public class CanvasButtons : MonoBehaviour
 				loadingValue.allowSceneActivation = false;
 			}
 			break;
+		case 4:
+			if (PlayerPrefs.GetInt("Car4") == 1)
+			{
+				PlayerPrefs.SetInt("EnableCar", 4);
+				startapp.hidebannerbottom();
+				loading = true;
+				loadingParticle.gameObject.SetActive(true);
+				startDriveBtn.active = false;
+				
+				loadingValue = Application.LoadLevelAsync(PlayerPrefs.GetInt("SelectedScene"));
+				
+				loadingValue.allowSceneActivation = false;
+			}
+			break;
 		}
 	}
 
@@ -407,10 +421,10 @@ public class CanvasButtons : MonoBehaviour
 		// deduction, so the balance never goes below zero from this call.
 		if(PlayerPrefs.GetInt("TotalCoins")>= 50000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 7){		
 			audio.PlayOneShot(Resources.Load<AudioClip>("soundeffects/menu button click"));			
-			// The canvas is refreshed before the coins are taken and the scene flag is set.
-			pannel.GetComponent<CanvasScript>().updateCanvas();
+			// The canvas is refreshed after the coins are taken and the scene flag is set.
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")- 50000);
 			PlayerPrefs.SetInt("UnlockScene2",1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 		}
 	}
 
@@ -418,9 +432,9 @@ public class CanvasButtons : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("TotalCoins")>= 100000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 15){		
 			audio.PlayOneShot(Resources.Load<AudioClip>("soundeffects/menu button click"));			
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")- 100000);
 			PlayerPrefs.SetInt("UnlockScene3",1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 		}
 	}
 
@@ -428,9 +442,9 @@ public class CanvasButtons : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("TotalCoins")>= 150000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 23){		
 			audio.PlayOneShot(Resources.Load<AudioClip>("soundeffects/menu button click"));			
-			pannel.GetComponent<CanvasScript>().updateCanvas();
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")- 150000);
 			PlayerPrefs.SetInt("UnlockScene4",1);
+			pannel.GetComponent<CanvasScript>().updateCanvas();
 		}
 	}
 	#endregion

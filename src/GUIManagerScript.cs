@@ -189,15 +189,15 @@ public class GUIManagerScript : MonoBehaviour {
 					// The per-stage completion flag is keyed by level, then "stage", then the
 					// stage index. For example, level 1 with stage 3 gives the key "1stage3".
 					PlayerPrefs.SetInt(string.Empty+PlayerPrefs.GetInt("ExperirnceLevel")+"stage"+((int)gamemanager.stageLevel), 1);
+					// Progress is saved once per run.
+					onetime=false;
 
-					// "stage" counts up while it is 9 or less. Once it has passed 9, it wraps to
-					// 0, the level goes up by one and two diamonds are awarded. onetime is cleared
-					// only on that wrap, so no more progress is saved for the rest of the run.
-					if(PlayerPrefs.GetInt("stage")<=9){
+					// "stage" counts up while it is below 9. The tenth goal (index 9) wraps it to
+					// 0, the level goes up by one and two diamonds are awarded.
+					if(PlayerPrefs.GetInt("stage")<9){
 						PlayerPrefs.SetInt("stage", PlayerPrefs.GetInt("stage") + 1);
 					}else{
 						
-						onetime=false;
 						PlayerPrefs.SetInt("stage", 0);
 						PlayerPrefs.SetInt("ExperirnceLevel", PlayerPrefs.GetInt("ExperirnceLevel") + 1);
 						PlayerPrefs.SetInt ("TotalDaimonds", PlayerPrefs.GetInt ("TotalDaimonds") + 2);
@@ -383,10 +383,12 @@ public class GUIManagerScript : MonoBehaviour {
 		// pause overlay conditions hold.
 		if (showUI) {
 			// gameends starts true and is cleared here, so the interstitial and banner are
-			// requested only once per summary. OnGUI runs many times per frame.
+			// requested, and the run's coins added, only once per summary. OnGUI runs many
+			// times per frame.
 			if(gameends){
 				AdsManager.ShowAdmobInterstitial ();
 				AdsManager.ShowBanner ();
+				PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + powerUpsTrigger.coinsInc);
 				gameends=false;
 
 

@@ -134,8 +134,9 @@ public class JobTests
 	[Fact]
 	public void TracksAreUnlockedWithCoinsAtTheirLevel()
 	{
-		string output = Play("FirstTime=1 TotalCoins=300000 ExperirnceLevel=23", "tap playBtn", "show", "call Unlock2", "call Unlock3", "call Unlock4");
-		Assert.Contains("object lockMap2 ", output);
+		string[] screens = Screens(Play("FirstTime=1 TotalCoins=300000 ExperirnceLevel=23", "tap playBtn", "show", "call Unlock2", "call Unlock3", "call Unlock4", "show"));
+		Assert.Contains("object lockMap2 ", screens[1]);
+		Assert.DoesNotContain("object lockMap", screens[2]);
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.Equal(3, PlayerPrefs.GetInt("UnlockScene2") + PlayerPrefs.GetInt("UnlockScene3") + PlayerPrefs.GetInt("UnlockScene4"));
 		Assert.DoesNotContain("object lockMap", Play("", "tap playBtn", "show"));
@@ -155,6 +156,15 @@ public class JobTests
 		Assert.StartsWith("4 ---", screens[3]);
 		Assert.Contains("object car3 ", screens[3]);
 		Assert.Equal(1, Count(screens[3], "object car"));
+	}
+
+	[Fact]
+	public void BoughtCarFourLoadsFromPageFour()
+	{
+		string output = Play("FirstTime=1 TotalDaimonds=180", "call playScene2", "call UnclockCar4Daimond", "swipe cars 4", "call PlayCar", "frames 20", "show");
+		Assert.Equal(4, PlayerPrefs.GetInt("EnableCar"));
+		Assert.Contains("loaded scene 2", output);
+		Assert.Contains("object car4 ", output);
 	}
 
 	[Fact]
@@ -236,10 +246,22 @@ public class JobTests
 	[Fact]
 	public void MetGoalIsAccomplishedAndSavesStage()
 	{
-		string output = Play("FirstTime=1 ExperirnceLevel=1 stage=1", Race("set powerUpsTrigger.coinsInc 100", "show"));
+		string output = Play("FirstTime=1 ExperirnceLevel=1 stage=1", Race("set powerUpsTrigger.coinsInc 100", "show", "frames 10"));
 		Assert.Contains("text \"Goal Accomplished\"", output);
 		Assert.Equal(1, PlayerPrefs.GetInt("1stage1"));
 		Assert.Equal(2, PlayerPrefs.GetInt("stage"));
+		Assert.Equal(1, PlayerPrefs.GetInt("ExperirnceLevel"));
+	}
+
+	[Fact]
+	public void TenthGoalRaisesLevelAddsGemsAndReportsAchievement()
+	{
+		string output = Play("FirstTime=1 TotalDaimonds=10 ExperirnceLevel=1 stage=9", Race("set powerUpsTrigger.shieldInc 10", "frames 1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("1stage9"));
+		Assert.Equal(0, PlayerPrefs.GetInt("stage"));
+		Assert.Equal(2, PlayerPrefs.GetInt("ExperirnceLevel"));
+		Assert.Equal(12, PlayerPrefs.GetInt("TotalDaimonds"));
+		Assert.Equal(1, Count(output, "achievement ACHIEVEMENT_ID_3: 100%"));
 	}
 
 	[Fact]
@@ -282,6 +304,7 @@ public class JobTests
 		Assert.Contains("label \" 500 m\"", screens[1]);
 		Assert.Contains("button homeBtn", screens[1]);
 		Assert.Equal(1, Count(screens[0] + screens[1], "ad: AdMob interstitial shown\nad: banner shown"));
+		Assert.Equal(130, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.Contains("button pauseBtnTex", screens[2]);
 		Assert.DoesNotContain("texture backGround", screens[2]);
 		Assert.Contains("text \"0+\"", screens[2]);
