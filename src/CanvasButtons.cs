@@ -550,11 +550,11 @@ public class CanvasButtons : MonoBehaviour
 			if (GUI.Button(new Rect(Screen.width*0.01f,Screen.width*0.4f,Screen.width*0.15f,Screen.width*0.15f), string.Empty,achievementBtn))
 			{
 				audio.PlayOneShot(Resources.Load<AudioClip>("soundeffects/menu button click"));
-				// The callback result is ignored. The achievements screen is requested right away,
-				// without waiting for sign-in to finish.
+				// The callback result is ignored. The achievements screen is requested once
+				// sign-in has finished.
 				Social.localUser.Authenticate((bool success) => {
+					Social.ShowAchievementsUI();
 				});
-				Social.ShowAchievementsUI();
 			}
 
 

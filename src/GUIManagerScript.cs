@@ -74,8 +74,11 @@ public class GUIManagerScript : MonoBehaviour {
 				}else{
 					Time.timeScale=1.0f;
 					gamemanager.gamepaused=false;
-
-
+					AdsManager.HideBanner();
+					// The pause button mutes the camera; resuming unmutes it unless sound is off.
+					if(PlayerPrefs.GetInt("soundOff")==0){
+						transform.GetComponent<PlayerControll>().camera.GetComponent<AudioSource>().volume=1.0f;
+					}
 				}
 			}
 		}
@@ -204,10 +207,9 @@ public class GUIManagerScript : MonoBehaviour {
 						// Authentication is requested before reporting, and its result is ignored.
 						Social.localUser.Authenticate((bool success) => {
 						});
-						// The switch reads the level after the increment, plus one. For example,
-						// going from level 0 to 1 reports ACHIEVEMENT_ID_2. Values above 23 report
-						// nothing.
-						switch(PlayerPrefs.GetInt("ExperirnceLevel")+1){
+						// The switch reads the level after the increment. For example, going from
+						// level 0 to 1 reports ACHIEVEMENT_ID_1. Values above 23 report nothing.
+						switch(PlayerPrefs.GetInt("ExperirnceLevel")){
 						case 1:
 							Social.ReportProgress ("ACHIEVEMENT_ID_1", 100.0, (bool success) => {
 							});
@@ -360,6 +362,9 @@ public class GUIManagerScript : MonoBehaviour {
 				Time.timeScale=1.0f;
 				gamemanager.gamepaused=false;
 				AdsManager.HideBanner();
+				if(PlayerPrefs.GetInt("soundOff")==0){
+					transform.GetComponent<PlayerControll>().camera.GetComponent<AudioSource>().volume=1.0f;
+				}
 			}				 
 			if(GUI.Button(new Rect(Screen.width*0.17f, Screen.height*0.7f, Screen.width*0.15f, Screen.width*0.15f), string.Empty, homeBtn)){
 				Time.timeScale=1.0f;

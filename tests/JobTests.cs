@@ -261,7 +261,7 @@ public class JobTests
 		Assert.Equal(0, PlayerPrefs.GetInt("stage"));
 		Assert.Equal(2, PlayerPrefs.GetInt("ExperirnceLevel"));
 		Assert.Equal(12, PlayerPrefs.GetInt("TotalDaimonds"));
-		Assert.Equal(1, Count(output, "achievement ACHIEVEMENT_ID_3: 100%"));
+		Assert.Equal(1, Count(output, "achievement ACHIEVEMENT_ID_2: 100%"));
 	}
 
 	[Fact]
