@@ -87,13 +87,13 @@ public class GUIManagerScript : MonoBehaviour {
 		// The HUD is drawn only during active play. Failing, finishing or pausing hides it, and
 		// the other blocks below take over.
 		if (!gamemanager.gamefailed && !gamemanager.gamefinished && !gamemanager.gamepaused) {
-			print((int)gamemanager.stageLevel);
+			print(gamemanager.stageLevel);
 			string goalMessage=string.Empty;
 			string message=string.Empty;
 			// Each stage index has its own goal. The target is the inspector base value times
 			// (ExperirnceLevel + 1). For example, bigCoins = 5 at level 2 needs 15. Any index
 			// outside 0 to 9 shows an empty goal and never sets goalAchived.
-			switch(((int)gamemanager.stageLevel)){
+			switch(gamemanager.stageLevel){
 			case 0:
 				goalMessage="Collect Big Coins";
 				message=powerUpsTrigger.bigCoinsInc+" / "+(bigCoins*(PlayerPrefs.GetInt("ExperirnceLevel")+1));
@@ -186,12 +186,12 @@ public class GUIManagerScript : MonoBehaviour {
 				GUI.TextField (new Rect(Screen.width*0.25f, (Screen.width*0.1f), Screen.width*0.5f, Screen.height*0.1f),"Goal Accomplished", style);
 				goalAchived=false;
 				print(goalAchived);
-				print((int)gamemanager.stageLevel);
+				print(gamemanager.stageLevel);
 				
 				if(onetime){
 					// The per-stage completion flag is keyed by level, then "stage", then the
 					// stage index. For example, level 1 with stage 3 gives the key "1stage3".
-					PlayerPrefs.SetInt(string.Empty+PlayerPrefs.GetInt("ExperirnceLevel")+"stage"+((int)gamemanager.stageLevel), 1);
+					PlayerPrefs.SetInt(string.Empty+PlayerPrefs.GetInt("ExperirnceLevel")+"stage"+gamemanager.stageLevel, 1);
 					// Progress is saved once per run.
 					onetime=false;
 
