@@ -308,7 +308,7 @@ namespace UnityEngine
 				return new AudioClip { name = path };
 			}
 			Texture2D texture = new Texture2D { name = path };
-			return type == typeof(Sprite) ? new Sprite { name = path, texture = texture } : (Object)texture;
+			return type == typeof(Sprite) ? new Sprite { name = path, texture = texture } : texture;
 		}
 	}
 
